@@ -272,6 +272,7 @@ namespace Guncelleme
             // 
             // dateBaslangıc
             // 
+            this.dateBaslangıc.CustomFormat = "dd.MM.yyyy";
             this.dateBaslangıc.Format = System.Windows.Forms.DateTimePickerFormat.Custom;
             this.dateBaslangıc.Location = new System.Drawing.Point(190, 73);
             this.dateBaslangıc.Name = "dateBaslangıc";
@@ -280,6 +281,7 @@ namespace Guncelleme
             // 
             // dateBitis
             // 
+            this.dateBitis.CustomFormat = "dd.MM.yyyy";
             this.dateBitis.Format = System.Windows.Forms.DateTimePickerFormat.Custom;
             this.dateBitis.Location = new System.Drawing.Point(190, 99);
             this.dateBitis.Name = "dateBitis";
