@@ -17,10 +17,9 @@ namespace Guncelleme
         public static string cString = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=d:\\anonsvt\\8de8anons.mdb; Jet OLEDB:Database Password=<DB_PASSWORD>";
         public static DataSet ds = new DataSet();
         /// <summary>
-        /// This is captured once, when the class is first touched. It is null unless a form named
-        /// "VTKısalt" is already open at that moment, so VTOku needs the form to exist first.
+        /// The open form named "VTKısalt", looked up on each use, so VTOku needs the form to be open.
         /// </summary>
-        public static VTKısalt VTkısalt = (VTKısalt)Application.OpenForms["VTKısalt"];
+        public static VTKısalt VTkısalt { get { return (VTKısalt)Application.OpenForms["VTKısalt"]; } }
         public static OleDbConnection conn = null;
         public static OleDbDataAdapter da = null;
 
@@ -82,17 +81,19 @@ namespace Guncelleme
             try
             {
                 VTKısalt vtkısalt = (VTKısalt)Application.OpenForms["VTKısalt"];
-                OleDbConnection con = new OleDbConnection();
-                con.ConnectionString = cString;
-                OleDbCommand com = new OleDbCommand();
-                con.Open();
-                com.Connection = con;
-                com.CommandText = "Select COUNT(*) From TABLEGIRISCIKIS";
-                com.ExecuteNonQuery();
-                KayıtAdedi = (int)com.ExecuteScalar();
-                
-                con.Close();
-                return KayıtAdedi;
+                using (OleDbConnection con = new OleDbConnection())
+                {
+                    con.ConnectionString = cString;
+                    OleDbCommand com = new OleDbCommand();
+                    con.Open();
+                    com.Connection = con;
+                    com.CommandText = "Select COUNT(*) From TABLEGIRISCIKIS";
+                    com.ExecuteNonQuery();
+                    KayıtAdedi = (int)com.ExecuteScalar();
+
+                    con.Close();
+                    return KayıtAdedi;
+                }
             }
             catch
             {
@@ -119,6 +120,12 @@ namespace Guncelleme
                 conn.Open();
                 da = new OleDbDataAdapter("select * from TABLEGIRISCIKIS ORDER BY TABLEGIRISCIKIS.ID ASC", conn);
                 da.Fill(ds, "TABLEGIRISCIKIS");
+                // The limits of the previous load are widened first, so that a value outside them,
+                // such as a record added later, can be set.
+                VTkısalt.dateBaslangıc.MinDate = DateTimePicker.MinimumDateTime;
+                VTkısalt.dateBaslangıc.MaxDate = DateTimePicker.MaximumDateTime;
+                VTkısalt.dateBitis.MinDate = DateTimePicker.MinimumDateTime;
+                VTkısalt.dateBitis.MaxDate = DateTimePicker.MaximumDateTime;
                 VTkısalt.dateBaslangıc.Value = Convert.ToDateTime(ds.Tables[0].Rows[i]["TARIH"]);
                 VTkısalt.dateBitis.Value = Convert.ToDateTime(ds.Tables[0].Rows[ds.Tables[0].Rows.Count - 1]["TARIH"]);
                 VTkısalt.dateBaslangıc.MinDate = Convert.ToDateTime(ds.Tables[0].Rows[i]["TARIH"]);

@@ -9,7 +9,7 @@ namespace Guncelleme.Tests
 {
     /// <summary>
     /// The d: drive laid out by stubs/d-surucu.sh in a folder of its own, which becomes the working
-    /// folder, and the one VTKısalt window that VTIslemleri keeps, shown as Program shows it.
+    /// folder, and the open VTKısalt window, shown as Program shows it.
     /// </summary>
     public class Pencere
     {
@@ -68,23 +68,23 @@ namespace Guncelleme.Tests
         public void Pencere_acilirken_kayit_adedini_ve_tarih_araligini_doldurur()
         {
             pencere.KayıtlarıYaz("2026-09-14", "2026-09-14", "2026-10-01", "2026-11-02");
-            VTKısalt yeni = new VTKısalt();
-            yeni.Show();
-            try
-            {
-                Assert.Equal("4", yeni.Controls["txtToplamKayıt"].Text);
-                Assert.Equal("0", yeni.Controls["txtVeritabanıBoyu"].Text);
-                VTKısalt form = VTIslemleri.VTkısalt;
-                Assert.Same(pencere.Form, form);
-                Assert.Equal(new DateTime(2026, 9, 14), form.dateBaslangıc.Value);
-                Assert.Equal(new DateTime(2026, 11, 2), form.dateBitis.Value);
-                Assert.Equal(new DateTime(2026, 9, 14), form.dateBitis.MinDate);
-                Assert.Equal(new DateTime(2026, 11, 2), form.dateBaslangıc.MaxDate);
-            }
-            finally
-            {
-                yeni.Close();
-            }
+            // The window is closed and opened again; the new one is filled, not the old one.
+            pencere.Form.Close();
+            pencere.Form = new VTKısalt();
+            pencere.Form.Show();
+            VTKısalt form = pencere.Form;
+            Assert.Equal("4", form.Controls["txtToplamKayıt"].Text);
+            Assert.Equal("0", form.Controls["txtVeritabanıBoyu"].Text);
+            Assert.Equal(new DateTime(2026, 9, 14), form.dateBaslangıc.Value);
+            Assert.Equal(new DateTime(2026, 11, 2), form.dateBitis.Value);
+            Assert.Equal(new DateTime(2026, 9, 14), form.dateBitis.MinDate);
+            Assert.Equal(new DateTime(2026, 11, 2), form.dateBaslangıc.MaxDate);
+
+            // Loading again after a record later than the pickers' limits was added.
+            pencere.KayıtlarıYaz("2026-09-14", "2026-11-02", "2026-12-01");
+            Assert.True(VTIslemleri.VTOku());
+            Assert.Equal(new DateTime(2026, 12, 1), form.dateBitis.Value);
+            Assert.Equal(new DateTime(2026, 12, 1), form.dateBaslangıc.MaxDate);
         }
 
         [Fact]
