@@ -14,8 +14,8 @@ namespace Guncelleme
 
     {
         /// <summary>
-        /// These are static, so they stay true after a run and across reopening the form. Their
-        /// labels keep showing earlier results.
+        /// These are static, so they stay true across reopening the form. Each delete clears the
+        /// results of the one before it.
         /// </summary>
         public static bool TarihOncesiVeriSil = false;
         public static bool TarihlerArasıVeriSil = false;
@@ -94,15 +94,24 @@ namespace Guncelleme
                 int ToplamKayıt = Convert.ToInt32(txtToplamKayıt.Text);
                 if (ToplamKayıt != 0)
                 {
-                    // The comparison is strict, so equal dates are refused. It is checked in both
-                    // modes, although the before-date mode only uses the end date.
-                    if (dateBaslangıc.Value < dateBitis.Value)
+                    // The comparison is strict, so equal dates are refused. It is checked only
+                    // between two dates, as the before-date mode uses the end date alone.
+                    if (radioBitis.Checked || dateBaslangıc.Value < dateBitis.Value)
                     {
                         DialogResult result1 = DialogResult.None;
                         result1 = MessageBox.Show("Silinen bilgiler kurtarılamaz. Eminmisiniz ?", "Uyarı", MessageBoxButtons.YesNo, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button2);
 
                         if (result1 == DialogResult.Yes)
                         {
+                            // The labels show this delete's steps only.
+                            TarihOncesiVeriSil = false;
+                            TarihlerArasıVeriSil = false;
+                            AnonsYonetimÇalışıyormu = false;
+                            lblAYMesaj.Text = "";
+                            lblATMesaj.Text = "";
+                            lblPaylasımMesaj.Text = "";
+                            lblSonuc.Text = "";
+                            lblAY2.Text = "";
                             // The two radio buttons are exclusive, so at most one of these
                             // branches runs.
                             if (radioBitis.Checked)
@@ -137,9 +146,9 @@ namespace Guncelleme
                     MessageBox.Show("Kayıt bulunamadı.", "Uyarı", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 }
             }
-            catch
+            catch (Exception ex)
             {
-                
+                MessageBox.Show(ex.Message, "Hata", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
         /// <summary>
