@@ -12,12 +12,12 @@ namespace Guncelleme
             {
                 // KURULU DIŞI (AĞDAKİ) TÜM ÇALIŞANKODLARIN DLL VE EXE LERİNİN VERSİYON NUMARASINI ÖĞRENME KODU
 
-                // burada sistem belirtilen EXE yada DLL dosyasının ötünü dosya dizininden sonuna kadar okuyor.
+                // burada sistem belirtilen EXE yada DLL dosyasının yalnızca adını ve versiyonunu okuyor, dosyayı yüklemiyor.
                 //ayrıca dosya kilitlemesi de yapmıyor (Kullanıyor halde olsa bile)
 
-                Assembly neAssembly = Assembly.Load(File.ReadAllBytes(@ProgramYoluAdı));
+                AssemblyName neAssembly = AssemblyName.GetAssemblyName(@ProgramYoluAdı);
 
-                Version objde = neAssembly.GetName().Version;
+                Version objde = neAssembly.Version;
                 return objde.ToString();
             }
             catch

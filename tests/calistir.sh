@@ -12,5 +12,5 @@ fi
 mysqladmin ping --silent 2> /dev/null || service mariadb start > /dev/null
 mysql < src/destek88.sql
 paketler=$(dotnet nuget locals global-packages -l | sed 's/^global-packages: //')
-mono "$paketler/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe" tests/bin/Debug/net48/Guncelleme.Tests.dll -parallel none | tee /tmp/guncelleme-testler.log
+mono "$paketler/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe" tests/bin/Debug/net48/Guncelleme.Tests.dll -parallel none -noshadow | tee /tmp/guncelleme-testler.log
 awk '/Total:/ { gsub(",", ""); print "tests: " ($3 - $5 - $7 - $9) " passed, " ($5 + $7) " failed, " $9 " skipped" }' /tmp/guncelleme-testler.log
