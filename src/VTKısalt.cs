@@ -8,7 +8,7 @@ namespace Guncelleme
 {
     /// <summary>
     /// Form that trims the attendance database. The static flags record each step's outcome, and
-    /// tmrListBox copies them to labels once a second.
+    /// tmrMesaj copies them to labels once a second.
     /// </summary>
     public class VTKısalt : Form
 
@@ -46,7 +46,7 @@ namespace Guncelleme
         private Label lblSonuc;
         private Label lblAY2;
         private Label lblPaylasım2;
-        private Timer tmrListBox;
+        private Timer tmrMesaj;
         private IContainer components = null;
 
         public delegate bool ProgramKapat(string program);
@@ -68,21 +68,21 @@ namespace Guncelleme
             txtToplamKayıt.Text = VTIslemleri.VTKayıtAdedi().ToString();
             txtVeritabanıBoyu.Text = VTIslemleri.VeritabanıBoyu().ToString();
             radioBitis.Checked = true;
-            tmrListBox.Enabled = true;
+            tmrMesaj.Enabled = true;
             // Set before VTOku fills the pickers. Ticks still cannot run while the UI thread is
             // busy in Hazırlık or IslemSonrası.
-            tmrListBox.Interval = 1000;
+            tmrMesaj.Interval = 1000;
             // Must run after the form is open, because VTIslemleri.VTkısalt is taken from
             // Application.OpenForms.
             VTIslemleri.VTOku();
         }
 
-        private void radioButton2_CheckedChanged(object sender, EventArgs e)
+        private void radioBitis_CheckedChanged(object sender, EventArgs e)
         {
             dateBaslangıc.Enabled = false; 
         }
 
-        private void radioButton1_CheckedChanged(object sender, EventArgs e)
+        private void radioBaslangıcBitis_CheckedChanged(object sender, EventArgs e)
         {
             dateBaslangıc.Enabled = true;
 
@@ -98,10 +98,9 @@ namespace Guncelleme
                     // between two dates, as the before-date mode uses the end date alone.
                     if (radioBitis.Checked || dateBaslangıc.Value < dateBitis.Value)
                     {
-                        DialogResult result1 = DialogResult.None;
-                        result1 = MessageBox.Show("Silinen bilgiler kurtarılamaz. Eminmisiniz ?", "Uyarı", MessageBoxButtons.YesNo, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button2);
+                        DialogResult cevap = MessageBox.Show("Silinen bilgiler kurtarılamaz. Eminmisiniz ?", "Uyarı", MessageBoxButtons.YesNo, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button2);
 
-                        if (result1 == DialogResult.Yes)
+                        if (cevap == DialogResult.Yes)
                         {
                             // The labels show this delete's steps only.
                             TarihOncesiVeriSil = false;
@@ -180,7 +179,7 @@ namespace Guncelleme
             System.Diagnostics.Process.Start("d:\\sellevio\\Anons Yönetim\\AnonsYonetim.exe");
             AnonsYonetimÇalışıyormu = Kontrol.İşlemKontrol("AnonsYonetim");
         }
-        private void tmrListBox_Tick(object sender, EventArgs e)
+        private void tmrMesaj_Tick(object sender, EventArgs e)
         {
             if (AnonsYonetimKapatıldımı)
             {
@@ -276,7 +275,7 @@ namespace Guncelleme
             this.lblSonuc = new System.Windows.Forms.Label();
             this.lblAY2 = new System.Windows.Forms.Label();
             this.lblPaylasım2 = new System.Windows.Forms.Label();
-            this.tmrListBox = new System.Windows.Forms.Timer(this.components);
+            this.tmrMesaj = new System.Windows.Forms.Timer(this.components);
             this.SuspendLayout();
             // 
             // dateBaslangıc
@@ -353,7 +352,7 @@ namespace Guncelleme
             this.radioBaslangıcBitis.TabStop = true;
             this.radioBaslangıcBitis.Text = "İki tarih arası kayıt sil";
             this.radioBaslangıcBitis.UseVisualStyleBackColor = true;
-            this.radioBaslangıcBitis.CheckedChanged += new System.EventHandler(this.radioButton1_CheckedChanged);
+            this.radioBaslangıcBitis.CheckedChanged += new System.EventHandler(this.radioBaslangıcBitis_CheckedChanged);
             // 
             // radioBitis
             // 
@@ -366,7 +365,7 @@ namespace Guncelleme
             this.radioBitis.TabStop = true;
             this.radioBitis.Text = "Belirli tarihe kadar kayıt sil";
             this.radioBitis.UseVisualStyleBackColor = true;
-            this.radioBitis.CheckedChanged += new System.EventHandler(this.radioButton2_CheckedChanged);
+            this.radioBitis.CheckedChanged += new System.EventHandler(this.radioBitis_CheckedChanged);
             // 
             // txtVeritabanıBoyu
             // 
@@ -461,9 +460,9 @@ namespace Guncelleme
             this.lblPaylasım2.Size = new System.Drawing.Size(0, 13);
             this.lblPaylasım2.TabIndex = 19;
             // 
-            // tmrListBox
+            // tmrMesaj
             // 
-            this.tmrListBox.Tick += new System.EventHandler(this.tmrListBox_Tick);
+            this.tmrMesaj.Tick += new System.EventHandler(this.tmrMesaj_Tick);
             // 
             // VTKısalt
             // 
