@@ -1,5 +1,4 @@
 using System;
-using System.Linq;
 using System.Data.OleDb;
 using System.Data;
 using System.Windows.Forms;
@@ -58,7 +57,6 @@ namespace Guncelleme
             {
                 OleDbConnection con = new OleDbConnection();
                 con.ConnectionString = cString;
-                OleDbCommand cmd = new OleDbCommand();
                 con.Open();
                 con.Close();
                 con.Dispose();
@@ -80,7 +78,6 @@ namespace Guncelleme
 
             try
             {
-                VTKısalt vtkısalt = (VTKısalt)Application.OpenForms["VTKısalt"];
                 using (OleDbConnection con = new OleDbConnection())
                 {
                     con.ConnectionString = cString;
@@ -116,7 +113,6 @@ namespace Guncelleme
             try
             {
                 conn = new OleDbConnection(cString);
-                int i = 0;
                 conn.Open();
                 da = new OleDbDataAdapter("select * from TABLEGIRISCIKIS ORDER BY TABLEGIRISCIKIS.ID ASC", conn);
                 da.Fill(ds, "TABLEGIRISCIKIS");
@@ -126,11 +122,11 @@ namespace Guncelleme
                 VTkısalt.dateBaslangıc.MaxDate = DateTimePicker.MaximumDateTime;
                 VTkısalt.dateBitis.MinDate = DateTimePicker.MinimumDateTime;
                 VTkısalt.dateBitis.MaxDate = DateTimePicker.MaximumDateTime;
-                VTkısalt.dateBaslangıc.Value = Convert.ToDateTime(ds.Tables[0].Rows[i]["TARIH"]);
+                VTkısalt.dateBaslangıc.Value = Convert.ToDateTime(ds.Tables[0].Rows[0]["TARIH"]);
                 VTkısalt.dateBitis.Value = Convert.ToDateTime(ds.Tables[0].Rows[ds.Tables[0].Rows.Count - 1]["TARIH"]);
-                VTkısalt.dateBaslangıc.MinDate = Convert.ToDateTime(ds.Tables[0].Rows[i]["TARIH"]);
+                VTkısalt.dateBaslangıc.MinDate = Convert.ToDateTime(ds.Tables[0].Rows[0]["TARIH"]);
                 VTkısalt.dateBaslangıc.MaxDate = Convert.ToDateTime(ds.Tables[0].Rows[ds.Tables[0].Rows.Count - 1]["TARIH"]);
-                VTkısalt.dateBitis.MinDate = Convert.ToDateTime(ds.Tables[0].Rows[i]["TARIH"]);
+                VTkısalt.dateBitis.MinDate = Convert.ToDateTime(ds.Tables[0].Rows[0]["TARIH"]);
                 VTkısalt.dateBitis.MaxDate = Convert.ToDateTime(ds.Tables[0].Rows[ds.Tables[0].Rows.Count - 1]["TARIH"]);
 
 
@@ -162,17 +158,15 @@ namespace Guncelleme
             {
                 using (OleDbConnection conn = new OleDbConnection(cString))
                 {
-                    VTKısalt vTKısalt = (VTKısalt)Application.OpenForms["VTKısalt"];
                     conn.Open();
 
                     OleDbDataAdapter da = new OleDbDataAdapter("select * from TABLEGIRISCIKIS WHERE TABLEGIRISCIKIS.TARIH=? ORDER BY TABLEGIRISCIKIS.ID DESC ", conn);
                     // The date is sent as ToShortDateString text, so matching depends on the
                     // machine's culture and Jet converting that text back to TARIH.
-                    da.SelectCommand.Parameters.AddWithValue("@TARIH", vTKısalt.dateBitis.Value.ToShortDateString());
+                    da.SelectCommand.Parameters.AddWithValue("@TARIH", VTkısalt.dateBitis.Value.ToShortDateString());
                     DataSet ds1 = new DataSet();
                     da.Fill(ds1, "TABLEGIRISCIKIS");
-                    int Deg1 = Convert.ToInt32(ds1.Tables[0].Rows[0]["ID"]);
-                    return Deg1;
+                    return Convert.ToInt32(ds1.Tables[0].Rows[0]["ID"]);
 
                 }
             }
@@ -192,15 +186,13 @@ namespace Guncelleme
             {
                 using (OleDbConnection conn = new OleDbConnection(cString))
                 {
-                    VTKısalt vTKısalt = (VTKısalt)Application.OpenForms["VTKısalt"];
                     conn.Open();
                     OleDbDataAdapter da = new OleDbDataAdapter("select * from TABLEGIRISCIKIS WHERE TABLEGIRISCIKIS.TARIH=? ORDER BY TABLEGIRISCIKIS.ID ASC ", conn);
-                    da.SelectCommand.Parameters.AddWithValue("@TARIH", vTKısalt.dateBaslangıc.Value.ToShortDateString());
+                    da.SelectCommand.Parameters.AddWithValue("@TARIH", VTkısalt.dateBaslangıc.Value.ToShortDateString());
                     
                     DataSet ds1 = new DataSet();
                     da.Fill(ds1, "TABLEGIRISCIKIS");
-                    int Deg1 = Convert.ToInt32(ds1.Tables[0].Rows[0]["ID"]);
-                    return Deg1;
+                    return Convert.ToInt32(ds1.Tables[0].Rows[0]["ID"]);
 
                 }
             }
