@@ -1,6 +1,5 @@
 using System;
 using System.Reflection;
-using System.IO;
 
 namespace Guncelleme
 {
@@ -15,10 +14,7 @@ namespace Guncelleme
                 // burada sistem belirtilen EXE yada DLL dosyasının yalnızca adını ve versiyonunu okuyor, dosyayı yüklemiyor.
                 //ayrıca dosya kilitlemesi de yapmıyor (Kullanıyor halde olsa bile)
 
-                AssemblyName neAssembly = AssemblyName.GetAssemblyName(@ProgramYoluAdı);
-
-                Version objde = neAssembly.Version;
-                return objde.ToString();
+                return AssemblyName.GetAssemblyName(ProgramYoluAdı).Version.ToString();
             }
             catch
             {

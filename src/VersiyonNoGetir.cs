@@ -1,4 +1,3 @@
-using System.Linq;
 using System.Text.RegularExpressions;
 
 namespace Guncelleme
@@ -11,8 +10,7 @@ namespace Guncelleme
             // are accepted, and anything else, or null, returns null.
             if (program == null || !Regex.IsMatch(program, "^\\w+$"))
                 return null;
-            string Versiyon = Sifre.SorguGonderDestek88("select " + program + " from ayarlar");
-            return Versiyon;
+            return Sifre.SorguGonderDestek88("select " + program + " from ayarlar");
         }
     }
 }
