@@ -21,11 +21,11 @@ namespace Guncelleme
                 {
                     if (Reg.GetValue("GENELEKRANYAZISIUST") != null)
                     {
-                        string KNo = Reg.GetValue("GENELEKRANYAZISIUST").ToString();
+                        string OkulAdı = Reg.GetValue("GENELEKRANYAZISIUST").ToString();
                         // The key is closed only on the success path. Every other path leaves
                         // closing it to the garbage collector.
                         Reg.Close();
-                        return KNo;
+                        return OkulAdı;
                     }
                     else
                         return null;
@@ -82,9 +82,9 @@ namespace Guncelleme
                 {
                     if (Reg.GetValue("OkulAdi") != null)
                     {
-                        string KNo = Reg.GetValue("OkulAdi").ToString();
+                        string OkulAdı = Reg.GetValue("OkulAdi").ToString();
                         Reg.Close();
-                        return KNo;
+                        return OkulAdı;
                     }
                     else
                         return Reg.GetValue("OkulAdi").ToString();
@@ -110,9 +110,9 @@ namespace Guncelleme
                 {
                     if (Reg.GetValue("Aciklama") != null)
                     {
-                        string KNo = Reg.GetValue("Aciklama").ToString();
+                        string Aciklama = Reg.GetValue("Aciklama").ToString();
                         Reg.Close();
-                        return KNo;
+                        return Aciklama;
                     }
                     else
                         return Reg.GetValue("Aciklama").ToString();
@@ -139,9 +139,9 @@ namespace Guncelleme
                 {
                     if (Reg.GetValue("KioskTipi") != null)
                     {
-                        string KNo = Reg.GetValue("KioskTipi").ToString();
+                        string Tipi = Reg.GetValue("KioskTipi").ToString();
                         Reg.Close();
-                        return KNo;
+                        return Tipi;
                     }
                     else
                         return Reg.GetValue("KioskTipi").ToString();
@@ -169,9 +169,9 @@ namespace Guncelleme
                 {
                     if (Reg.GetValue("TeslimTarihi") != null)
                     {
-                        string KNo = Reg.GetValue("TeslimTarihi").ToString();
+                        string TeslimTarihi = Reg.GetValue("TeslimTarihi").ToString();
                         Reg.Close();
-                        return KNo;
+                        return TeslimTarihi;
                     }
                     else
                         return Reg.GetValue("TeslimTarihi").ToString();
@@ -200,9 +200,9 @@ namespace Guncelleme
                 {
                     if (Reg.GetValue("IL") != null)
                     {
-                        string KNo = Reg.GetValue("IL").ToString();
+                        string Il = Reg.GetValue("IL").ToString();
                         Reg.Close();
-                        return KNo;
+                        return Il;
                     }
                     else
                         return Reg.GetValue("IL").ToString();
@@ -228,9 +228,9 @@ namespace Guncelleme
                 {
                     if (Reg.GetValue("ILCE") != null)
                     {
-                        string KNo = Reg.GetValue("ILCE").ToString();
+                        string Ilce = Reg.GetValue("ILCE").ToString();
                         Reg.Close();
-                        return KNo;
+                        return Ilce;
                     }
                     else
                         return Reg.GetValue("ILCE").ToString();
